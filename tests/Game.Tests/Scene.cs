@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -51,6 +52,79 @@ public abstract class Scene : IDisposable
       field.SetValue (play, new AudioClip { name = field.Name });
     }
     return play;
+  }
+
+  /// <summary>The objects every scene's music and settings buttons find, and its fade.</summary>
+  protected static GameObject MenuBar ()
+  {
+    SoundEffects ();
+    Obj ("BackgroundMusic").With<AudioSource> ();
+    Obj ("SoundButton").With<Image> ().transform.localPosition = new Vector3 (260, 400);
+    Obj ("HomeButton").transform.localPosition = new Vector3 (260, 400);
+    Obj ("SettingButton").With<Button> ();
+    return Obj ("Fade").With<Image> ().With<EasyTween> ();
+  }
+
+  /// <summary>Four inactive characters, each with an eyes-closed image as its first child.</summary>
+  protected static GameObject[] Characters ()
+  {
+    var characters = new GameObject[4];
+    for (int i = 0; i < 4; i++) {
+      characters [i] = Obj ("character" + (i + 1));
+      characters [i].SetActive (false);
+      Obj ("eyes", characters [i]).AddComponent<Image> ().enabled = false;
+    }
+    return characters;
+  }
+
+  protected static SelectionScript BuildSelection ()
+  {
+    var fade = MenuBar ();
+    for (int i = 1; i <= 4; i++) {
+      Obj ("Character" + i);
+    }
+    var selection = Obj ("Selection").AddComponent<SelectionScript> ();
+    selection.FadeObject = fade;
+    return selection;
+  }
+
+  protected static StoryScene BuildStory ()
+  {
+    MenuBar ();
+    Obj ("bg").With<Image> ();
+    Obj ("Lips").With<Image> ();
+    Obj ("Mirror").With<Image> ();
+    Obj ("PopupText").With<Text> ();
+    Obj ("NextButton").AddComponent<Image> ().enabled = false;
+    var story = Obj ("Story").AddComponent<StoryScene> ();
+    story.character = Characters ();
+    story.popup = Characters ();
+    return story;
+  }
+
+  /// <summary>A treatment scene for a gamePlayNo that sets up nothing but the music.</summary>
+  protected static GamePlayScript BuildTreatment ()
+  {
+    StaticVariables.gamePlayNo = 0;
+    MenuBar ();
+    var script = Obj ("GamePlay").AddComponent<GamePlayScript> ();
+    script.character = Obj ("character").With<Image> ();
+    return script;
+  }
+
+  protected static LastScreenScript BuildLastScreen ()
+  {
+    MenuBar ();
+    Obj ("Main Camera").With<Camera> ();
+    Obj ("StarParticles").With<ParticleSystem> ();
+    Obj ("BlackBg").AddComponent<Image> ().enabled = false;
+    Obj ("Popup").With<Image> ().transform.localScale = new Vector3 (0, 0, 0);
+    Obj ("OkButton").AddComponent<Image> ().enabled = false;
+    var last = Obj ("LastScreen").AddComponent<LastScreenScript> ();
+    last.character = Characters ();
+    last.particlesEmit = Obj ("particlesEmit");
+    last.particlesEmit.SetActive (false);
+    return last;
   }
 
   protected static string SpriteOf (string name) => GameObject.Find (name).GetComponent<UnityEngine.UI.Image> ().sprite?.name;
