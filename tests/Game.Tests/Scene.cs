@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -18,12 +19,19 @@ public abstract class Scene : IDisposable
 
   protected Scene ()
   {
-    Host.Reset ();
+    Fresh ();
     StaticVariables.ResetAllVariables ();
     StaticVariables.gamePlayNo = 1;
     StaticVariables.CharacterSelect = 1;
     StaticVariables.RandomValue = 1;
     Console.SetOut (output);
+  }
+
+  /// <summary>An empty world.</summary>
+  protected static void Fresh ()
+  {
+    Host.Reset ();
+    named.Clear ();
   }
 
   public void Dispose ()
@@ -35,11 +43,63 @@ public abstract class Scene : IDisposable
 
   protected int Count (string line) => Lines.Count (l => l == line);
 
+  static readonly Dictionary<string, GameObject> named = new Dictionary<string, GameObject> ();
+
+  /// <summary>A new object, also found by Named when it is inactive.</summary>
   protected static GameObject Obj (string name, GameObject parent = null)
   {
     var obj = new GameObject (name);
     obj.transform.SetParent (parent?.transform);
+    named.TryAdd (name, obj);
     return obj;
+  }
+
+  protected static GameObject Named (string name) => named [name];
+
+  protected static RectTransform Rect (string name) => (RectTransform)named [name].transform;
+
+  /// <summary>An object under the canvas at (x, y) with an Image and, when size is given, a box collider.</summary>
+  protected static GameObject UI (string name, float x, float y, float size = 0, string tag = "Untagged", GameObject parent = null)
+  {
+    var obj = Obj (name, parent ?? named ["Canvas"]).With<Image> ();
+    obj.transform.localPosition = new Vector3 (x, y);
+    obj.tag = tag;
+    if (size > 0) {
+      obj.AddComponent<BoxCollider2D> ().size = new Vector2 (size, size);
+    }
+    return obj;
+  }
+
+  /// <summary>The camera and a canvas whose local units are screen pixels from the centre.</summary>
+  protected static GameObject Canvas ()
+  {
+    Obj ("Main Camera").With<Camera> ().transform.position = new Vector3 (0, 0, -10);
+    var canvas = Obj ("Canvas");
+    canvas.transform.localScale = new Vector3 (10f / 1280, 10f / 1280, 1);
+    return canvas;
+  }
+
+  /// <summary>Puts the pointer over canvas point (x, y).</summary>
+  protected static void Point (float x, float y)
+  {
+    Input.mousePosition = new Vector3 (360 + x, 640 + y, 0);
+  }
+
+  /// <summary>Adds CollisionCheck with its fields set to the scene's objects of those names.</summary>
+  protected static CollisionCheck Check (string name)
+  {
+    var names = new Dictionary<string, string> {
+      ["injectionGp1Icon"] = "injectionIcon", ["cottonGp1Icon"] = "cottonIcon", ["cottonGp2Icon"] = "cottonIconGp2",
+      ["injectionGp2Icon"] = "injectionIconGp2", ["knifeIcon"] = "knifeIconGp2", ["cameraIcon"] = "cameraIconGp2",
+      ["movingInjectionGp1"] = "movingInjection", ["SyrupSpoonIconGp4"] = "SyrupSpoonIcon", ["FadeObj"] = "Fade"
+    };
+    var check = named [name].AddComponent<CollisionCheck> ();
+    foreach (var field in typeof(CollisionCheck).GetFields ().Where (f => f.FieldType == typeof(GameObject))) {
+      if (named.TryGetValue (names.GetValueOrDefault (field.Name, field.Name), out GameObject obj)) {
+        field.SetValue (check, obj);
+      }
+    }
+    return check;
   }
 
   /// <summary>SoundEffects with its AudioSource and SoundEffectPlay, each clip named after its field.</summary>
@@ -102,13 +162,19 @@ public abstract class Scene : IDisposable
     return story;
   }
 
-  /// <summary>A treatment scene for a gamePlayNo that sets up nothing but the music.</summary>
-  protected static GamePlayScript BuildTreatment ()
+  /// <summary>The objects GamePlayScript sets up; gamePlayNo 0 sets up nothing but the music.</summary>
+  protected static GamePlayScript BuildTreatment (int gamePlayNo = 0)
   {
-    StaticVariables.gamePlayNo = 0;
+    StaticVariables.gamePlayNo = gamePlayNo;
     MenuBar ();
+    var character = Obj ("character").With<Image> ();
+    Obj ("eyes", character).AddComponent<Image> ().enabled = false;
+    Obj ("smile", character).AddComponent<Image> ().enabled = false;
+    foreach (var name in new[] { "skeleton", "cottonMedicine", "RandomFat1", "RandomFat2", "RandomFat3", "redDirt1", "redDirt2", "redDirt3" }) {
+      Obj (name).With<Image> ();
+    }
     var script = Obj ("GamePlay").AddComponent<GamePlayScript> ();
-    script.character = Obj ("character").With<Image> ();
+    script.character = character;
     return script;
   }
 

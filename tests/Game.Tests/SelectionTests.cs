@@ -98,7 +98,7 @@ public class SelectionTests : Scene
 public class SceneButtonsTests : Scene
 {
   static readonly Func<MonoBehaviour>[] scenes = {
-    BuildSelection, BuildStory, BuildTreatment, BuildLastScreen
+    BuildSelection, BuildStory, () => BuildTreatment (), BuildLastScreen
   };
 
   static void Press (MonoBehaviour script, string handler, params object[] args)
@@ -110,7 +110,7 @@ public class SceneButtonsTests : Scene
   public void MusicButtonTogglesTheMusicTheSpriteAndThePrefOnEveryScene ()
   {
     foreach (var build in scenes) {
-      Host.Reset ();
+      Fresh ();
       var script = build ();
       Host.Run (0.1f);
       var music = GameObject.Find ("BackgroundMusic").GetComponent<AudioSource> ();
@@ -135,7 +135,7 @@ public class SceneButtonsTests : Scene
   public void SettingsButtonSlidesTheMenuOutAndBackOnEveryScene ()
   {
     foreach (var build in scenes) {
-      Host.Reset ();
+      Fresh ();
       var script = build ();
       Host.Run (0.1f);
       var setting = GameObject.Find ("SettingButton").GetComponent<Button> ();
@@ -161,8 +161,8 @@ public class SceneButtonsTests : Scene
   [Fact]
   public void HomeClearsTheStateAndLoadsSelectionOnEveryScene ()
   {
-    foreach (var build in new Func<MonoBehaviour>[] { BuildStory, BuildTreatment, BuildLastScreen }) {
-      Host.Reset ();
+    foreach (var build in new Func<MonoBehaviour>[] { BuildStory, () => BuildTreatment (), BuildLastScreen }) {
+      Fresh ();
       var script = build ();
       Host.Run (0.1f);
       StaticVariables.FirstSurgeryDone = true;
