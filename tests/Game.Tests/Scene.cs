@@ -79,6 +79,17 @@ public abstract class Scene : IDisposable
     return canvas;
   }
 
+  /// <summary>Runs frame by frame and returns the largest x scale the object reached.</summary>
+  protected static float Peak (string name, float seconds)
+  {
+    float peak = 0;
+    for (int n = (int)Math.Round (seconds * 60); n > 0; n--) {
+      Host.Run (1 / 60f);
+      peak = Math.Max (peak, named [name].transform.localScale.x);
+    }
+    return peak;
+  }
+
   /// <summary>Puts the pointer over canvas point (x, y).</summary>
   protected static void Point (float x, float y)
   {
