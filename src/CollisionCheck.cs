@@ -1757,8 +1757,7 @@ public class CollisionCheck : MonoBehaviour {
 					yield return new WaitForSeconds (.5f);
 					image.AddComponent<TweenPosition> ();
 					// The second tween starts from where the first one ended so the icon does not
-					// jump. For characters above 2 on the left side the two points differ, -330
-					// and -180.
+					// jump.
 					image.GetComponent<TweenPosition> ().from = new Vector3 (173, -180);
 					image.GetComponent<TweenPosition> ().to = new Vector3 (0, -488);
 					image.GetComponent<TweenPosition> ().duration = .5f;
@@ -1778,7 +1777,7 @@ public class CollisionCheck : MonoBehaviour {
 					Destroy (image.GetComponent<TweenPosition> ());
 					yield return new WaitForSeconds (.5f);
 					image.AddComponent<TweenPosition> ();
-					image.GetComponent<TweenPosition> ().from = new Vector3 (-135, -180);
+					image.GetComponent<TweenPosition> ().from = new Vector3 (-135, -330);
 					image.GetComponent<TweenPosition> ().to = new Vector3 (0, -488);
 					image.GetComponent<TweenPosition> ().duration = .5f;
 
@@ -1854,7 +1853,7 @@ public class CollisionCheck : MonoBehaviour {
 					Destroy (image.GetComponent<TweenPosition> ());
 					yield return new WaitForSeconds (.5f);
 					image.AddComponent<TweenPosition> ();
-					image.GetComponent<TweenPosition> ().from = new Vector3 (-182, -180);
+					image.GetComponent<TweenPosition> ().from = new Vector3 (-182, -330);
 					image.GetComponent<TweenPosition> ().to = new Vector3 (0, -488);
 					image.GetComponent<TweenPosition> ().duration = .5f;
 

@@ -4,8 +4,6 @@ using Xunit;
 
 public class GamePlayOneTests : Scene
 {
-  TouchTools touch;
-
   /// <summary>Gameplay 1's objects under the names its scripts find, laid out in canvas pixels.</summary>
   void Build ()
   {
@@ -73,23 +71,6 @@ public class GamePlayOneTests : Scene
       Check (name);
     }
   }
-
-  static void Tween (string name, Vector3 from, Vector3 to)
-  {
-    var tween = UI (name, from.x, from.y).AddComponent<TweenPosition> ();
-    tween.enabled = false;
-    tween.from = from;
-    tween.to = to;
-  }
-
-  void DragTo (string icon, float x, float y)
-  {
-    Point (x, y);
-    touch.Drag (Rect (icon));
-    Host.Run (2 / 60f);
-  }
-
-  static Vector2 At (string name) => Rect (name).anchoredPosition;
 
   [Fact]
   public void OpeningPlaysTheBedAndPopsTheFirstIconsIn ()

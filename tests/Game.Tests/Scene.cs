@@ -96,6 +96,28 @@ public abstract class Scene : IDisposable
     Input.mousePosition = new Vector3 (360 + x, 640 + y, 0);
   }
 
+  /// <summary>The scene's TouchTools, whose handlers the drag events call.</summary>
+  protected static TouchTools touch;
+
+  /// <summary>Drags with the pointer over canvas point (x, y) and lets two frames run.</summary>
+  protected static void DragTo (string icon, float x, float y)
+  {
+    Point (x, y);
+    touch.Drag (Rect (icon));
+    Host.Run (2 / 60f);
+  }
+
+  protected static Vector2 At (string name) => Rect (name).anchoredPosition;
+
+  /// <summary>An object under the canvas with a disabled TweenPosition from its place to another.</summary>
+  protected static void Tween (string name, Vector3 from, Vector3 to)
+  {
+    var tween = UI (name, from.x, from.y).AddComponent<TweenPosition> ();
+    tween.enabled = false;
+    tween.from = from;
+    tween.to = to;
+  }
+
   /// <summary>Adds CollisionCheck with its fields set to the scene's objects of those names.</summary>
   protected static CollisionCheck Check (string name)
   {
