@@ -211,4 +211,84 @@ public class GamePlayTwoTests : Scene
     Named ("cut").GetComponent<CollisionCheck> ().Scene3Load ();
     Assert.Equal ("LoadLevel GamePlay3", Lines [^1]);
   }
+
+  /// <summary>Back from gameplay 3, as its dropper leaves the state, the bandage icon pops in.</summary>
+  void BandageOn (float x, float y)
+  {
+    StaticVariables.LeftInnerTreatDone = true;
+    StaticVariables.BandageButtonAnim = StaticVariables.buttonsAnimGp2 = true;
+    Build ();
+    Named ("bandageIcon").tag = "Untagged";
+    Host.Run (1);
+    Assert.Equal (1, Named ("bandageIcon").transform.localScale.x);
+    touch.BeginDrag (Rect ("bandageIcon"));
+    DragTo ("bandageIcon", x, y);
+    touch.EndDrag (Rect ("bandageIcon"));
+    Assert.Equal ("NotMove", Named ("bandageIcon").tag);
+  }
+
+  [Fact]
+  public void BandageOnTheLeftWoundUnrollsThenMovesToTheRightWound ()
+  {
+    BandageOn (-140, -60);
+    Assert.True (StaticVariables.LeftCutTreatDone);
+    Assert.Equal (new Vector2 (-130, 41), At ("bandageIcon"));
+    Assert.Equal (new Vector2 (0.5f, 0.5f), Rect ("bandageIcon").anchorMin);
+    Host.Run (2);
+    Assert.Equal (-460.7f, Named ("bandageIcon").transform.localRotation.eulerAngles.z, 2);
+    Assert.Equal (1, Named ("Bandagee1").transform.localScale.y);
+    Assert.Equal (-180, At ("bandageIcon").y, 3);
+    Host.Run (1.1f);
+    Assert.Equal (new Vector2 (0, 103), At ("bandageIcon"));
+    Assert.Equal (new Vector2 (0.5f, 0), Rect ("bandageIcon").anchorMax);
+    Assert.Equal (0, Named ("bandageIcon").transform.localRotation.eulerAngles.z);
+    Host.Run (3.7f);
+    Assert.Equal (0, Named ("bandageIcon").transform.localScale.x);
+    Assert.True (Named ("bandageIcon").GetComponent<BoxCollider2D> ().enabled);
+    Assert.False (Named ("cut").GetComponent<BoxCollider2D> ().enabled);
+    Assert.True (Named ("cut3").GetComponent<BoxCollider2D> ().enabled);
+    Assert.Equal (new Vector2 (177, -66), At ("CircleHint"));
+    Assert.True (Named ("CircleHint").GetComponent<Image> ().enabled);
+    Assert.Equal (1, Named ("knifeIconGp2").transform.localScale.x);
+  }
+
+  [Fact]
+  public void BandageOfCharacterThreesLeftWoundGoesHomeFromWhereTheStripEnded ()
+  {
+    StaticVariables.CharacterSelect = 3;
+    BandageOn (-143, -191);
+    Host.Run (1.95f);
+    Assert.Equal (-330, At ("bandageIcon").y, 3);
+    float highest = float.MinValue, lowest = float.MaxValue;
+    for (int frame = 0; frame < 54; frame++) {
+      Host.Run (1 / 60f);
+      highest = System.Math.Max (highest, At ("bandageIcon").y);
+      lowest = System.Math.Min (lowest, At ("bandageIcon").y);
+    }
+    Assert.Equal (-330, highest, 3);
+    Assert.InRange (lowest, -488, -470);
+  }
+
+  [Fact]
+  public void BandageOnBothSidesOfTheFirstSurgeryLoadsTheSecond ()
+  {
+    StaticVariables.RightInnerTreatDone = true;
+    BandageOn (180, -60);
+    Assert.True (StaticVariables.RightCutTreatDone);
+    Host.Run (7);
+    Assert.True (StaticVariables.FirstSurgeryDone);
+    Assert.False (StaticVariables.LeftInnerTreatDone);
+    Assert.Equal (2, StaticVariables.gamePlayNo);
+    Assert.Equal ("LoadLevel GamePlay2b", Lines [^1]);
+  }
+
+  [Fact]
+  public void BandageOnBothSidesOfTheSecondSurgeryLoadsTheFinalScene ()
+  {
+    StaticVariables.FirstSurgeryDone = StaticVariables.RightInnerTreatDone = true;
+    BandageOn (180, -60);
+    Host.Run (7);
+    Assert.Equal (4, StaticVariables.gamePlayNo);
+    Assert.Equal ("LoadLevel FinalScene", Lines [^1]);
+  }
 }
