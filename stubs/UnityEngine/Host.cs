@@ -90,16 +90,21 @@ namespace UnityEngine
       ApplyDestroy ();
     }
 
+    /// <summary>The components of type T on active objects, as the frame finds them.</summary>
+    static List<T> Live<T> ()
+    {
+      return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<T> ().ToList ();
+    }
+
     /// <summary>Enabled behaviours of active objects, as the frame finds them.</summary>
     static List<MonoBehaviour> Running ()
     {
-      return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ()
-        .Where (b => b.enabled && !b.destroyed && b.awoken).ToList ();
+      return Live<MonoBehaviour> ().Where (b => b.enabled && !b.destroyed && b.awoken).ToList ();
     }
 
     internal static void AwakeAll ()
     {
-      foreach (var behaviour in objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ()) {
+      foreach (var behaviour in Live<MonoBehaviour> ()) {
         if (!behaviour.awoken) {
           Awake (behaviour);
         }
@@ -115,8 +120,7 @@ namespace UnityEngine
     /// <summary>Each pair of overlapping enabled boxes gets OnTriggerEnter2D on its first frame, OnTriggerStay2D after.</summary>
     static void Triggers ()
     {
-      var boxes = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<BoxCollider2D> ()
-        .Where (b => b.enabled && !b.destroyed).ToList ();
+      var boxes = Live<BoxCollider2D> ().Where (b => b.enabled && !b.destroyed).ToList ();
       var now = new HashSet<(BoxCollider2D, BoxCollider2D)> ();
       for (int i = 0; i < boxes.Count; i++) {
         for (int j = i + 1; j < boxes.Count; j++) {

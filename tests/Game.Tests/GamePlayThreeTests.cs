@@ -96,6 +96,12 @@ public class GamePlayThreeTests : Scene
     Assert.Equal ("Untagged", Named ("dropperIcon").tag);
   }
 
+  /// <summary>The dropper's pointer-down event, wired to a CollisionCheck of the scene.</summary>
+  static void Press ()
+  {
+    Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+  }
+
   /// <summary>Lands the dropper on a spot and presses it until it goes home.</summary>
   void Drip (int spot, int presses)
   {
@@ -103,7 +109,7 @@ public class GamePlayThreeTests : Scene
     DragTo ("dropperIcon", At ("redDirt" + spot).x, At ("redDirt" + spot).y);
     touch.EndDrag (Rect ("dropperIcon"));
     for (int press = 0; press < presses; press++) {
-      Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+      Press ();
       Host.Run (0.4f);
     }
     Host.Run (1.1f);
@@ -116,7 +122,7 @@ public class GamePlayThreeTests : Scene
     Build ();
     Named ("dropperIcon").tag = "Untagged";
     Host.Run (1.5f);
-    Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+    Press ();
     Host.Run (0.4f);
     Assert.False (Named ("drop").GetComponent<Image> ().enabled);
     Assert.DoesNotContain ("PlayOneShot dropperSound", Lines);
@@ -125,8 +131,8 @@ public class GamePlayThreeTests : Scene
     DragTo ("dropperIcon", -21, -82);
     Assert.Equal (new Vector2 (-121, 83), At ("movingDropper"));
     Assert.True (StaticVariables.dropperCollide);
-    Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
-    Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+    Press ();
+    Press ();
     Assert.True (Named ("drop").GetComponent<Image> ().enabled);
     Host.Run (0.4f);
     Assert.Equal (0.8f, StaticVariables.redDirt2Alpha, 3);
@@ -135,11 +141,11 @@ public class GamePlayThreeTests : Scene
     Assert.Equal (1, Count ("PlayOneShot dropperSound"));
     touch.EndDrag (Rect ("dropperIcon"));
     for (int press = 0; press < 3; press++) {
-      Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+      Press ();
       Host.Run (0.4f);
     }
     Assert.True (StaticVariables.dropperCollide);
-    Named ("redDirt1").GetComponent<CollisionCheck> ().dropperPointerDown (Rect ("movingDropper"));
+    Press ();
     Host.Run (0.4f);
     Assert.InRange (StaticVariables.redDirt2Alpha, -0.01f, 0.01f);
     Assert.False (StaticVariables.dropperCollide);
