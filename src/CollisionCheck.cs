@@ -898,7 +898,7 @@ public class CollisionCheck : MonoBehaviour {
 					collisionObject.GetComponent<RectTransform> ().anchorMin = new Vector2 (.5f, .5f);
 					collisionObject.GetComponent<RectTransform> ().anchorMax = new Vector2 (.5f, .5f);
 					if (StaticVariables.CharacterSelect <= 2) {
-						collisionObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(146,41);
+						collisionObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(173,41);
 					} else {
 						collisionObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(173,-70) ;
 					}
@@ -1787,15 +1787,15 @@ public class CollisionCheck : MonoBehaviour {
 					GameObject.Find ("Bandagee2").GetComponent<TweenScale> ().to = new Vector3 (1, 1);
 					GameObject.Find ("Bandagee2").GetComponent<TweenScale> ().duration = 1;
 					image.AddComponent<TweenPosition> ();
-					image.GetComponent<TweenPosition> ().from = new Vector3 (215, -70);
-					image.GetComponent<TweenPosition> ().to = new Vector3 (215, -293);
+					image.GetComponent<TweenPosition> ().from = new Vector3 (173, -70);
+					image.GetComponent<TweenPosition> ().to = new Vector3 (173, -293);
 					image.GetComponent<TweenPosition> ().duration = 1;
 
 					yield return new WaitForSeconds (1.1f);
 					Destroy (image.GetComponent<TweenPosition> ());
 					yield return new WaitForSeconds (.5f);
 					image.AddComponent<TweenPosition> ();
-					image.GetComponent<TweenPosition> ().from = new Vector3 (215, -293);
+					image.GetComponent<TweenPosition> ().from = new Vector3 (173, -293);
 					image.GetComponent<TweenPosition> ().to = new Vector3 (0, -488);
 					image.GetComponent<TweenPosition> ().duration = .5f;
 				}

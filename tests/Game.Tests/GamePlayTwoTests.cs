@@ -269,6 +269,23 @@ public class GamePlayTwoTests : Scene
     Assert.InRange (lowest, -488, -470);
   }
 
+  [Theory]
+  [InlineData (1, 180, -60)]
+  [InlineData (3, 183, -186)]
+  public void BandageOnTheFirstSurgerysRightWoundUnrollsWhereItWasPlaced (int character, float x, float y)
+  {
+    StaticVariables.CharacterSelect = character;
+    StaticVariables.RightInnerTreatDone = true;
+    BandageOn (x, y);
+    float placed = At ("bandageIcon").x, highest = placed;
+    for (int frame = 0; frame < 180; frame++) {
+      Host.Run (1 / 60f);
+      highest = System.Math.Max (highest, At ("bandageIcon").x);
+    }
+    Assert.Equal (173, placed);
+    Assert.Equal (173, highest);
+  }
+
   [Fact]
   public void BandageOnBothSidesOfTheFirstSurgeryLoadsTheSecond ()
   {
