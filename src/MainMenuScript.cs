@@ -175,6 +175,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate
   private void initializeSDK ()
   {
     if (!TenlogixAds.tenlogixAdsSdk_initialized) {
+      GSSNetworkHandler.networkCall (this);
     }
   }
 

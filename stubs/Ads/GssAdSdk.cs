@@ -1,4 +1,4 @@
-// Stand-in for the GSS ad SDK (GssAdSdk): its network delegate, TenlogixAds and the Android addresses; no ad network is reached.
+// Stand-in for the GSS ad SDK (GssAdSdk): its network delegate and handler, TenlogixAds and the Android addresses; no ad network is reached.
 using System;
 using UnityEngine;
 
@@ -9,6 +9,15 @@ namespace GssAdSdk
     public abstract void NetworkCallSuccess (string data);
 
     public abstract void NetworkCallFailure (string errorMsg);
+  }
+
+  public static class GSSNetworkHandler
+  {
+    public static void networkCall (GSSNetworkHandlerDelegate handler)
+    {
+      Console.WriteLine ("GSSNetworkHandler.networkCall");
+      handler.NetworkCallFailure ("no network");
+    }
   }
 
   public static class TenlogixAds

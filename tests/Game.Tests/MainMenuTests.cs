@@ -99,8 +99,9 @@ public class MainMenuTests : Scene
   public void NetworkAnswersInitialiseTheAdSdk ()
   {
     Build ();
+    Host.Run (0.05f);
+    Assert.Equal (1, Count ("TenlogixAds.init null"));
     menu.NetworkCallSuccess ("config");
-    menu.NetworkCallFailure ("timeout");
-    Assert.Equal (new[] { "TenlogixAds.init config", "TenlogixAds.init null" }, Lines);
+    Assert.Equal ("TenlogixAds.init config", Lines [^1]);
   }
 }
