@@ -1599,7 +1599,7 @@ public class CollisionCheck : MonoBehaviour {
 				yield return new WaitForSeconds (0.9f);
 				GameObject.Find ("StarParticles").GetComponent<ParticleSystem> ().Play ();
 				gobject.GetComponent<Image> ().enabled = false;
-				GameObject.Find ("cottonIconGp2").GetComponent<Image>().sprite = Resources.Load<Sprite>("Gameplay 1/cotton_button");
+				GameObject.Find ("cottonIconGp2").GetComponent<Image>().sprite = Resources.Load<Sprite>("Gameplay 2/cotton_button");
 				GameObject.Find ("cottonIconGp2").GetComponent<Image>().enabled = true;
 				// After swabbing, the circle hint shows where to place the knife, and the knife
 				// icon is unlocked.

@@ -427,7 +427,7 @@ public class TouchTools : MonoBehaviour {
 		}
 		else if (StaticVariables.gamePlayNo == 2) {
 				movingInjectionGp2.SetActive (false);
-				GameObject.Find ("injectionIconGp2").GetComponent<Image> ().sprite =Resources.Load<Sprite> ("Gameplay 1/injection_button");
+				GameObject.Find ("injectionIconGp2").GetComponent<Image> ().sprite =Resources.Load<Sprite> ("Gameplay 2/injection_button");
 				GameObject.Find ("injectionIconGp2").GetComponent<Image> ().enabled = true;
 			if(!StaticVariables.FirstSurgeryDone)
 			{
@@ -493,7 +493,7 @@ public class TouchTools : MonoBehaviour {
 					image.transform.localPosition = new Vector3 (image.transform.localPosition.x, image.transform.localPosition.y - 3, 0);
 					GameObject.Find ("cut").GetComponent<Image> ().fillAmount += .013f;
 				} 
-				else if(GameObject.Find("cut").GetComponent<Image> ().fillAmount >= 1)
+				else if(GameObject.Find("cut").GetComponent<Image> ().fillAmount >= 1 && image.tag != "NotMove")
 				{
 
 					GameObject.Find ("Hint").GetComponent<Image> ().enabled = false;
@@ -511,7 +511,7 @@ public class TouchTools : MonoBehaviour {
 					image.transform.localPosition = new Vector3 (image.transform.localPosition.x, image.transform.localPosition.y - 3, 0);
 					GameObject.Find ("cut3").GetComponent<Image> ().fillAmount += .013f;
 				} 
-				else if(GameObject.Find("cut3").GetComponent<Image> ().fillAmount >= 1)
+				else if(GameObject.Find("cut3").GetComponent<Image> ().fillAmount >= 1 && image.tag != "NotMove")
 				{
 					GameObject.Find ("Hint").GetComponent<Image> ().enabled = false;
 					image.tag = "NotMove";
@@ -533,7 +533,7 @@ public class TouchTools : MonoBehaviour {
 					image.transform.localPosition = new Vector3 (image.transform.localPosition.x, image.transform.localPosition.y - 3, 0);
 					GameObject.Find ("cutb").GetComponent<Image> ().fillAmount += .013f;
 				} 
-				else if(GameObject.Find("cutb").GetComponent<Image> ().fillAmount >= 1)
+				else if(GameObject.Find("cutb").GetComponent<Image> ().fillAmount >= 1 && image.tag != "NotMove")
 				{
 					GameObject.Find ("Hint").GetComponent<Image> ().enabled = false;
 					image.tag = "NotMove";
@@ -550,7 +550,7 @@ public class TouchTools : MonoBehaviour {
 					image.transform.localPosition = new Vector3 (image.transform.localPosition.x, image.transform.localPosition.y - 3, 0);
 					GameObject.Find ("cut3b").GetComponent<Image> ().fillAmount += .013f;
 				} 
-				else if(GameObject.Find("cut3b").GetComponent<Image> ().fillAmount >= 1)
+				else if(GameObject.Find("cut3b").GetComponent<Image> ().fillAmount >= 1 && image.tag != "NotMove")
 				{
 
 					GameObject.Find ("Hint").GetComponent<Image> ().enabled = false;

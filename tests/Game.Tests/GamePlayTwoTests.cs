@@ -185,7 +185,10 @@ public class GamePlayTwoTests : Scene
     touch.MarkerDrag (Rect ("movingKnifeGp2"));
     Assert.Equal ("NotMove", Named ("movingKnifeGp2").tag);
     Assert.Equal ("Untagged", Named ("cameraIconGp2").tag);
+    Point (0, -210);
+    touch.MarkerDrag (Rect ("movingKnifeGp2"));
     Host.Run (0.4f);
+    Assert.Equal (1, Count ("obj : movingKnifeGp2"));
     Assert.Equal (new Vector2 (75, -610), At ("movingKnifeGp2"));
     Assert.Equal ("knife_button", SpriteOf ("knifeIconGp2"));
   }
