@@ -195,7 +195,7 @@ public class LastScreenScript : MonoBehaviour
       GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().delay = 0.4f;
       GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().enabled = true;
       // Sound finishes last when opening, so the callback fires once both tweens are done.
-      GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().AddOnFinished (new EventDelegate.Callback (settigAnimFinish));
+      GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().AddOnFinished (settigAnimFinish);
     } else {
       settingClick = true;
       // Closing: Sound leaves after 0.2 s and ends at 0.4 s. Home leaves after 0.4 s and ends at
@@ -203,7 +203,7 @@ public class LastScreenScript : MonoBehaviour
       GameObject.Find ("HomeButton").AddComponent<TweenPosition> ();
       GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().from = new Vector2 (260, 300);
       GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().to = new Vector2 (260, 400);
-      GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().AddOnFinished (new EventDelegate.Callback (settigAnimFinish));
+      GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().AddOnFinished (settigAnimFinish);
       GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().duration = 0.2f;
       GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().delay = 0.4f;
       GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().enabled = true;

@@ -576,7 +576,7 @@ public class TouchTools : MonoBehaviour {
 		MonoBehaviour.print ("obj : " + obj.name);
 		if (obj.name == "movingBpTool") {
 			obj.GetComponent<Image> ().enabled = false;
-			GameObject.Find ("BpIcon").GetComponent<Image> ().sprite = UnityEngine.Resources.Load<UnityEngine.Sprite>("Gameplay 1/first tool/bp_button");
+			GameObject.Find ("BpIcon").GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay 1/first tool/bp_button");
 			StartCoroutine ("ButtonViberation", GameObject.Find ("BpIcon").gameObject);
 
 		}
