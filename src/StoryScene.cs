@@ -118,11 +118,10 @@ public class StoryScene : MonoBehaviour {
 	/// returns the first 14 characters.
 	/// </summary>
 	string getWords(string text, float wordCount) {
-		float num = wordCount;
 		for(int i = 0; i < text.Length; i++)
 		{
-			num--;
-			if(num <= 0)
+			wordCount--;
+			if(wordCount <= 0)
 			{
 				return text.Substring(0, i);
 			}
